@@ -1,0 +1,20 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+[Serializable]
+public class SetPointsScript : MonoBehaviour
+{
+	/// <summary>
+	/// Shows the most recently awarded point value, read once when this object starts, for example
+	/// "+50".
+	/// </summary>
+	public virtual void Start()
+	{
+		GetComponent<TextMesh>().text = RuntimeServices.op_Addition("+", MainScript.LastPointValue);
+	}
+
+	public virtual void Update()
+	{
+	}
+}
