@@ -99,8 +99,6 @@ public class GUICode : MonoBehaviour
 			ShowPointsGained--;
 		}
 		
-		// Reads MainScript.Health, not MainScriptAngry.PlayerHealth, so the overlay follows that
-		// other value.
-		if (MainScript.Health <= 0) GUI.DrawTexture(new Rect(0, 0, Screen.width , Screen.height) , FordTexture);
+		if (MainScriptAngry.PlayerHealth <= 0) GUI.DrawTexture(new Rect(0, 0, Screen.width , Screen.height) , FordTexture);
 	} 
 }
