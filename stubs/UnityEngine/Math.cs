@@ -14,7 +14,8 @@ namespace UnityEngine
 		public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) => a + (b - a) * Math.Clamp(t, 0f, 1f);
 		internal float magnitude => MathF.Sqrt(x * x + y * y + z * z);
-		public override string ToString() => FormattableString.Invariant($"({x:0.##}, {y:0.##}, {z:0.##})");
+		public override string ToString() => FormattableString.Invariant($"({Shown(x)}, {Shown(y)}, {Shown(z)})");
+		static float Shown(float f) => MathF.Round(f, 2) + 0f;
 	}
 
 	public struct Vector2

@@ -44,15 +44,18 @@ namespace UnityEngine
 
 		public void AddForce(Vector3 force) { velocity = velocity + force * (Time.deltaTime / mass); }
 
-		/// <summary>A push away from the position, smaller with distance, none past the radius.</summary>
+		/// <summary>
+		/// A push away from the position, smaller with distance, none past the radius; the push is aimed as if
+		/// from upwardsModifier below the position, so that it lifts.
+		/// </summary>
 		public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier)
 		{
-			Vector3 away = transform.position - explosionPosition;
-			float distance = away.magnitude;
+			float distance = (transform.position - explosionPosition).magnitude;
+			Vector3 away = transform.position - (explosionPosition - Vector3.up * upwardsModifier);
 			if (distance > explosionRadius)
 				return;
-			Vector3 direction = distance > 0 ? away * (1 / distance) : Vector3.up;
-			AddForce((direction + Vector3.up * (upwardsModifier / explosionRadius)) * (explosionForce * (1 - distance / explosionRadius)));
+			Vector3 direction = away.magnitude > 0 ? away * (1 / away.magnitude) : Vector3.up;
+			AddForce(direction * (explosionForce * (1 - distance / explosionRadius)));
 		}
 	}
 
