@@ -28,15 +28,6 @@ public class MainSceneTests : SceneTest
 		throw new Exception("no such chicken");
 	}
 
-	static void Until(Func<bool> done)
-	{
-		for (int frame = 0; !done(); frame++)
-		{
-			Assert.True(frame < 3000);
-			Run("frames 1");
-		}
-	}
-
 	/// <summary>Once reloaded, throws a block whose end marker lands at (x, z): the inverse of MainScript's and BlockScript's aim.</summary>
 	static void ThrowAt(float x, float z)
 	{

@@ -25,6 +25,16 @@ public abstract class SceneTest : IDisposable
 			Assert.Equal("", Host.Execute(line));
 	}
 
+	/// <summary>Runs frames until done, 3000 at most.</summary>
+	protected static void Until(Func<bool> done)
+	{
+		for (int frame = 0; !done(); frame++)
+		{
+			Assert.True(frame < 3000);
+			Run("frames 1");
+		}
+	}
+
 	protected static GameObject Find(string name) => GameObject.Find(name);
 
 	protected static GameObject[] Named(string name) => UnityEngine.Scene.Objects.Where(o => o.name == name).ToArray();

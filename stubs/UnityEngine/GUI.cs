@@ -24,15 +24,24 @@ namespace UnityEngine
 	{
 		internal static Vector2? click;
 		internal static readonly List<string> drawn = new List<string>();
+		internal static readonly List<Rect> places = new List<Rect>();
 
 		/// <summary>The texture names and label texts drawn by this frame's OnGUI calls.</summary>
 		public static IReadOnlyList<string> Drawn => drawn;
+		/// <summary>Where each of Drawn was drawn.</summary>
+		public static IReadOnlyList<Rect> DrawnAt => places;
 		public static Color color = new Color(1, 1, 1, 1);
 		public static GUISkin skin { get; } = new GUISkin();
 
-		public static void DrawTexture(Rect position, Texture image) { drawn.Add(image?.name); }
+		public static void DrawTexture(Rect position, Texture image) { Draw(image?.name, position); }
 
-		public static void Label(Rect position, string text, GUIStyle style) { drawn.Add("\"" + text + "\""); }
+		public static void Label(Rect position, string text, GUIStyle style) { Draw("\"" + text + "\"", position); }
+
+		static void Draw(string what, Rect position)
+		{
+			drawn.Add(what);
+			places.Add(position);
+		}
 
 		/// <summary>True when this frame's click lies in the rect.</summary>
 		public static bool Button(Rect position, string text, GUIStyle style) =>

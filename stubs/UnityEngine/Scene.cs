@@ -52,6 +52,7 @@ namespace UnityEngine
 				if (c.started)
 					Send(c, "Update");
 			GUI.drawn.Clear();
+			GUI.places.Clear();
 			foreach (Component c in Scripts())
 				if (c.started)
 					Send(c, "OnGUI");
