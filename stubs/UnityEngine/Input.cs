@@ -54,7 +54,7 @@ namespace UnityEngine
 		static string loadedPath;
 		static readonly SortedDictionary<string, int> values = new SortedDictionary<string, int>(StringComparer.Ordinal);
 
-		public static string path => Environment.GetEnvironmentVariable("PLAYERPREFS_PATH") ?? "PlayerPrefs.txt";
+		static string path => Environment.GetEnvironmentVariable("PLAYERPREFS_PATH") ?? "PlayerPrefs.txt";
 
 		/// <summary>Every saved key and value, for the host's show.</summary>
 		public static IDictionary<string, int> All { get { Load(); return values; } }
