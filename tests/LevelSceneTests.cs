@@ -144,6 +144,7 @@ public class LevelSceneTests : SceneTest
 	{
 		Level();
 		GameObject cat = Cat;
+		// Set down in the hardest-hitting box, as if it had walked there.
 		cat.transform.position = Find("enemyhurtbox_5").transform.position;
 		Until(() => MainScriptAngry.PlayerHealth <= 0);
 		Assert.Contains("FordTexture", GUI.Drawn);
@@ -163,6 +164,7 @@ public class LevelSceneTests : SceneTest
 		Assert.Equal(320 * 0.945f, GUI.DrawnAt[5].width, 3);
 		WalkIntoAnEnemy();
 		Assert.Equal(320 * 0.945f * 0.9f, GUI.DrawnAt[5].width, 3);
+		// As an enemy announces its points when it dies.
 		GUICode.ShowPointsValue = 50;
 		GUIStyle popup = Find("GameManager").GetComponent<GUICode>().OtherScoreStyle;
 		Run("frames 1");

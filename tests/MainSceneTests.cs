@@ -214,6 +214,7 @@ public class MainSceneTests : SceneTest
 		UpgradeMenu();
 		Run("click 480 525", "frames 1");
 		Assert.Equal((2, 73), (MainScript.Round, MainScript.ShootDelay));
+		// The next round cleared at once, with the reload already down to 5.
 		MainScript.EnemiesLeft = 0;
 		MainScript.ShootDelay = 5;
 		Run("frames 150", "click 480 525", "frames 1");
@@ -224,6 +225,7 @@ public class MainSceneTests : SceneTest
 	public void HealthUpgradeAddsThreeHundredUpToAThousand()
 	{
 		UpgradeMenu();
+		// Hurt down to 900 meanwhile.
 		MainScript.Health = 900;
 		Run("click 480 113", "frames 1");
 		Assert.Equal((2, 1000f), (MainScript.Round, MainScript.Health));
