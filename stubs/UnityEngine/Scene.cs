@@ -44,18 +44,12 @@ namespace UnityEngine
 					c.started = true;
 					Send(c, "Start");
 				}
-			foreach (Component c in Scripts())
-				if (c.started)
-					Send(c, "FixedUpdate");
+			SendToStarted("FixedUpdate");
 			Contacts();
-			foreach (Component c in Scripts())
-				if (c.started)
-					Send(c, "Update");
+			SendToStarted("Update");
 			GUI.drawn.Clear();
 			GUI.places.Clear();
-			foreach (Component c in Scripts())
-				if (c.started)
-					Send(c, "OnGUI");
+			SendToStarted("OnGUI");
 			Input.EndFrame();
 			objects.RemoveAll(o => o.destroyed);
 			if (levelToLoad != null)
@@ -76,6 +70,13 @@ namespace UnityEngine
 						if (c is MonoBehaviour m)
 							list.Add(m);
 			return list;
+		}
+
+		static void SendToStarted(string message)
+		{
+			foreach (Component c in Scripts())
+				if (c.started)
+					Send(c, message);
 		}
 
 		/// <summary>Calls the named message on a script that has it; an exception is logged and the frame goes on, as in Unity.</summary>
@@ -124,12 +125,16 @@ namespace UnityEngine
 
 		static void Tell(Collider a, Collider b, string message, bool trigger)
 		{
-			foreach (Component c in a.gameObject.components.ToArray())
+			TellScripts(a, b, message, trigger);
+			TellScripts(b, a, message, trigger);
+		}
+
+		/// <summary>To every script on the first collider's object, about the other: a Collider for a trigger, else a Collision.</summary>
+		static void TellScripts(Collider to, Collider other, string message, bool trigger)
+		{
+			foreach (Component c in to.gameObject.components.ToArray())
 				if (c is MonoBehaviour)
-					Send(c, message, trigger ? b : new Collision { gameObject = b.gameObject });
-			foreach (Component c in b.gameObject.components.ToArray())
-				if (c is MonoBehaviour)
-					Send(c, message, trigger ? a : new Collision { gameObject = a.gameObject });
+					Send(c, message, trigger ? other : new Collision { gameObject = other.gameObject });
 		}
 	}
 
