@@ -10,8 +10,6 @@ public static class Host
 	/// <summary>Builds the named scene; false when there is no such scene.</summary>
 	public static bool Open(string scene)
 	{
-		Screen.width = 960;
-		Screen.height = 640;
 		Input.Release();
 		UnityEngine.Scene.builder = Scenes.Build;
 		return UnityEngine.Scene.Load(scene);

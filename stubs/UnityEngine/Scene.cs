@@ -152,8 +152,8 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width { get; set; } = 960;
-		public static int height { get; set; } = 640;
+		public static int width => 960;
+		public static int height => 640;
 	}
 
 	public static class Debug
