@@ -57,6 +57,11 @@ public float YSpeed;
 /// </summary>
 public int JumpTimer;
 
+/// <summary>
+/// Counts the steps since the cat died; the level loads again at 100.
+/// </summary>
+public int DeathTimer;
+
 public void Start () 
 {
 	GUIScale = Screen.height/2;
@@ -244,9 +249,9 @@ public void FixedUpdate ()
 			cat.GetComponent<Rigidbody>().mass = 8;
 			cat.GetComponent<Rigidbody>().angularDrag = 4;
 			
-			// Reached every FixedUpdate while health is 0 or less, so the scene reload is
-			// requested repeatedly until it happens.
-			Application.LoadLevel("LevelScene");
+			// The reload waits 100 steps, so the death can be seen.
+			if (DeathTimer < 100) DeathTimer++;
+			else Application.LoadLevel("LevelScene");
 		}
 		
 		//handling the timer

@@ -2,7 +2,7 @@ using UnityEngine;
 
 
 /// <summary>
-/// Keyboard version of the hint signs: E aims a ray from a fixed screen point and activates the
+/// Keyboard version of the hint signs: E aims a ray from the screen centre and activates the
 /// sign hit within 4.5 units; P moves this object to the "Teleport" object.
 /// </summary>
 [System.Serializable]
@@ -41,9 +41,8 @@ public class TouchObjectsJava : MonoBehaviour
 		
 			if(Input.GetKeyDown(KeyCode.E))
 			{
-				// Ray is cast from the fixed point (480, 320), not from the mouse or screen
-				// centre.
-				Ray ray = Camera.main.ScreenPointToRay(new Vector3(480,320,0));
+				// Ray is cast from the screen centre, not from the mouse.
+				Ray ray = Camera.main.ScreenPointToRay(new Vector3(Screen.width/2,Screen.height/2,0));
 				RaycastHit hit = new RaycastHit();
 				
 				Physics.Raycast(ray, out hit);

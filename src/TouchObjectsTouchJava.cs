@@ -108,7 +108,7 @@ public class TouchObjectsTouchJava : MonoBehaviour
 	public void HintActionFour()
 	{
 		//THIS IS THE INNER ACTION
-			if (ButtonCount == 1 && ButtonCooler > 0) 
+			if (ButtonCount == 2 && ButtonCooler > 0) 
 		    {
 		    
 		    	SignView = true;
@@ -121,6 +121,7 @@ public class TouchObjectsTouchJava : MonoBehaviour
 				
 				PlayerPrefs.SetInt("LevelKey", 1);
 			}
+		    if (ButtonCount == 1 && Input.touchCount == 0) ButtonCount = 2;
 		    if (ButtonCount == 0 && SignFourTriggered == false)
 		    {
 			    ButtonCount = 1;
@@ -162,7 +163,7 @@ public class TouchObjectsTouchJava : MonoBehaviour
 	public void HintActionTwo()
 	{
 	//THIS IS THE INNER ACTION
-			if (ButtonCount == 1 && ButtonCooler > 0) 
+			if (ButtonCount == 2 && ButtonCooler > 0) 
 		    {
 		    
 		    	SignView = true;
@@ -173,6 +174,7 @@ public class TouchObjectsTouchJava : MonoBehaviour
 				fader = GameObject.Find("hintcover2_2");
 				FadeToDestroy();
 			}
+		    if (ButtonCount == 1 && Input.touchCount == 0) ButtonCount = 2;
 		    if (ButtonCount == 0 && SignTwoTriggered == false)
 		    {
 			    ButtonCount = 1;

@@ -108,11 +108,8 @@ public class TouchOptions : MonoBehaviour {
 	/// </summary>
 	public virtual  void  Update (){
 		if(Input.GetKeyDown(KeyCode.E)){
-			// The ray is cast through the fixed screen pixel (480,320), not through Screen.width/2
-			// and Screen.height/2. It hits whatever is under the crosshair only at a resolution
-			// whose centre is that pixel. At 1920x1080, for example, it aims left of centre and up
-			// from the middle.
-			Ray ray = Camera.main.ScreenPointToRay(new Vector3(480,320,0));
+			// The ray is cast through the screen's centre, where the crosshair is.
+			Ray ray = Camera.main.ScreenPointToRay(new Vector3(Screen.width/2,Screen.height/2,0));
 			RaycastHit hit;
 			// Pressing E while aiming at nothing, or at something beyond the default raycast
 			// distance, does nothing. There is no feedback.

@@ -150,6 +150,9 @@ public class LevelSceneTests : SceneTest
 		Assert.Contains("FordTexture", GUI.Drawn);
 		Run("frames 1");
 		Assert.Equal(("die", 8f, 4f), (cat.GetComponent<Animation>().clip, cat.GetComponent<Rigidbody>().mass, cat.GetComponent<Rigidbody>().angularDrag));
+		Run("frames 99");
+		Assert.Same(cat, Cat);
+		Run("frames 1");
 		Assert.NotSame(cat, Cat);
 		Run("frames 1");
 		Assert.Equal(100, MainScriptAngry.PlayerHealth);

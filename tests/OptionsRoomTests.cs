@@ -25,7 +25,7 @@ public abstract class OptionsRoomTest : SceneTest
 
 	protected static void Face(float yaw) { Run("turn " + (yaw - Player.transform.eulerAngles.y)); }
 
-	static void FaceSign(int sign) { Face(210 + 30 * sign); }
+	protected static void FaceSign(int sign) { Face(210 + 30 * sign); }
 
 	[Fact]
 	public void StartDimsEveryCubeButTheSavedLevelOrThree()
@@ -150,4 +150,17 @@ public class OptionsRoomTouchTests : OptionsRoomTest
 	protected override string Room => "OptionsRoomTouch";
 
 	protected override void Press() { Run("touch 480 320", "frames 1", "release", "frames 1"); }
+
+	[Fact]
+	public void OneTouchHeldOnSignTwoOrFourOnlyArmsIt()
+	{
+		foreach (int sign in new[] { 2, 4 })
+		{
+			Start();
+			FaceSign(sign);
+			Run("touch 480 320", "frames 2", "release", "frames 1");
+			Assert.Equal("(0, 1, 0)", Find("Player").transform.position.ToString());
+		}
+		Assert.False(PlayerPrefs.HasKey("LevelKey"));
+	}
 }
