@@ -12,7 +12,7 @@ public abstract class OptionsRoomTest : SceneTest
 	/// <summary>One press at the screen's centre.</summary>
 	protected abstract void Press();
 
-	static GameObject Player => Find("Player");
+	protected static GameObject Player => Find("Player");
 	static float Alpha(string name) => Find(name).GetComponent<Renderer>().material.color.a;
 	static float[] Cubes => Enumerable.Range(1, 8).Select(i => Alpha("SensCube" + i)).ToArray();
 	static float[] Chosen(int level) => Enumerable.Range(1, 8).Select(i => i == level ? 1f : 0.2f).ToArray();
@@ -159,7 +159,7 @@ public class OptionsRoomTouchTests : OptionsRoomTest
 			Start();
 			FaceSign(sign);
 			Run("touch 480 320", "frames 2", "release", "frames 1");
-			Assert.Equal("(0, 1, 0)", Find("Player").transform.position.ToString());
+			Assert.Equal("(0, 1, 0)", Player.transform.position.ToString());
 		}
 		Assert.False(PlayerPrefs.HasKey("LevelKey"));
 	}
