@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Menu scene controller. It loads saved settings into statics that the game scene reads, draws the
@@ -192,7 +191,7 @@ public class MainMenuScript : MonoBehaviour
 				IsLoading = 1;
 				Application.LoadLevel("Main Scene");
 			}
-			GUI.Label(new Rect((float)Screen.width * 0.77f, (float)Screen.height * 0.53f, 0f, 0f), RuntimeServices.op_Addition(RuntimeServices.op_Addition(HighScore, " - Round "), HighRound), HighScoreStyle);
+			GUI.Label(new Rect((float)Screen.width * 0.77f, (float)Screen.height * 0.53f, 0f, 0f), HighScore + " - Round " + HighRound, HighScoreStyle);
 			if (IsLoading == 1)
 			{
 				GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), Loading);

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class SetPointsScript : MonoBehaviour
@@ -11,7 +10,7 @@ public class SetPointsScript : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		GetComponent<TextMesh>().text = RuntimeServices.op_Addition("+", MainScript.LastPointValue);
+		GetComponent<TextMesh>().text = "+" + MainScript.LastPointValue;
 	}
 
 	public virtual void Update()
