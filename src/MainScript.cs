@@ -167,11 +167,11 @@ public class MainScript : MonoBehaviour
 
 	public virtual void Start()
 	{
-		float num = (float)Screen.width;
-		float num2 = (float)Screen.height;
+		float screenWidth = Screen.width;
+		float screenHeight = Screen.height;
 		// The height-to-width ratio scales the field of view. A 1080x1920 portrait screen gives
 		// about 1.78*105 = 187, and a 1920x1080 screen gives about 59.
-		ScreenRatio = num2 / num;
+		ScreenRatio = screenHeight / screenWidth;
 		MainCam.fieldOfView = ScreenRatio * 105f;
 		DeathAnimationTime = 0f;
 		// The intro lasts 270 fixed ticks. The hero waves when 30 ticks have elapsed, and input
@@ -201,65 +201,61 @@ public class MainScript : MonoBehaviour
 		GlobalSpeed = 0.25f;
 		AttackPlaying = 0;
 		GotHighScore = 0;
-		int num3 = default(int);
 		// The exclusive upper bound yields 1 to 4, one per course prefab.
-		num3 = UnityEngine.Random.Range(1, 5);
-		int num4 = num3;
-		if (num4 == 1)
+		int course = UnityEngine.Random.Range(1, 5);
+		if (course == 1)
 		{
 			CurrentCourse = Instantiate(Course1, new Vector3(0f, 0f, 0f), Quaternion.Euler(0f, 0f, 0f)) as GameObject;
 		}
-		else if (num4 == 2)
+		else if (course == 2)
 		{
 			CurrentCourse = Instantiate(Course2, new Vector3(0f, 0f, 0f), Quaternion.Euler(0f, 0f, 0f)) as GameObject;
 		}
-		else if (num4 == 3)
+		else if (course == 3)
 		{
 			CurrentCourse = Instantiate(Course3, new Vector3(0f, 0f, 0f), Quaternion.Euler(0f, 0f, 0f)) as GameObject;
 		}
-		else if (num4 == 4)
+		else if (course == 4)
 		{
 			CurrentCourse = Instantiate(Course4, new Vector3(0f, 0f, 0f), Quaternion.Euler(0f, 0f, 0f)) as GameObject;
 		}
 		if (MainMenuScript.SoundIsOn == 1)
 		{
-			int num5 = default(int);
 			// This yields 1 to 9, matching the nine song prefabs.
-			num5 = UnityEngine.Random.Range(1, 10);
-			int num6 = num5;
-			if (num6 == 1)
+			int song = UnityEngine.Random.Range(1, 10);
+			if (song == 1)
 			{
 				CurrentAudio = Instantiate(Song1, new Vector3(0f, 0f, 0f), Quaternion.Euler(0f, 0f, 0f)) as GameObject;
 			}
-			else if (num6 == 2)
+			else if (song == 2)
 			{
 				CurrentAudio = Instantiate(Song2, new Vector3(0f, 0f, 0f), Quaternion.Euler(0f, 0f, 0f)) as GameObject;
 			}
-			else if (num6 == 3)
+			else if (song == 3)
 			{
 				CurrentAudio = Instantiate(Song3, new Vector3(0f, 0f, 0f), Quaternion.Euler(0f, 0f, 0f)) as GameObject;
 			}
-			else if (num6 == 4)
+			else if (song == 4)
 			{
 				CurrentAudio = Instantiate(Song4, new Vector3(0f, 0f, 0f), Quaternion.Euler(0f, 0f, 0f)) as GameObject;
 			}
-			else if (num6 == 5)
+			else if (song == 5)
 			{
 				CurrentAudio = Instantiate(Song5, new Vector3(0f, 0f, 0f), Quaternion.Euler(0f, 0f, 0f)) as GameObject;
 			}
-			else if (num6 == 6)
+			else if (song == 6)
 			{
 				CurrentAudio = Instantiate(Song6, new Vector3(0f, 0f, 0f), Quaternion.Euler(0f, 0f, 0f)) as GameObject;
 			}
-			else if (num6 == 7)
+			else if (song == 7)
 			{
 				CurrentAudio = Instantiate(Song7, new Vector3(0f, 0f, 0f), Quaternion.Euler(0f, 0f, 0f)) as GameObject;
 			}
-			else if (num6 == 8)
+			else if (song == 8)
 			{
 				CurrentAudio = Instantiate(Song8, new Vector3(0f, 0f, 0f), Quaternion.Euler(0f, 0f, 0f)) as GameObject;
 			}
-			else if (num6 == 9)
+			else if (song == 9)
 			{
 				CurrentAudio = Instantiate(Song9, new Vector3(0f, 0f, 0f), Quaternion.Euler(0f, 0f, 0f)) as GameObject;
 			}
@@ -297,8 +293,8 @@ public class MainScript : MonoBehaviour
 				}
 			}
 		}
-		int num = 0;
-		int num2 = 0;
+		int moveTouchTaken = 0;
+		int fired = 0;
 		TapCount = Input.touchCount;
 		for (int i = 0; i < TapCount; i++)
 		{
@@ -307,28 +303,28 @@ public class MainScript : MonoBehaviour
 			{
 				MovingUp = 0;
 				MovingDown = 0;
-				// Only the first move-zone touch in a tick moves the hero, because num latches to
-				// 1.
-				if (TapCount > 0 && touch.position.x < (float)MoveZoneWidth && num == 0)
+				// Only the first move-zone touch in a tick moves the hero, because moveTouchTaken
+				// latches to 1.
+				if (TapCount > 0 && touch.position.x < MoveZoneWidth && moveTouchTaken == 0)
 				{
 					// Maps the touch height to a target z. The screen centre gives 0. The top
 					// gives -25 and the bottom gives +25, because the sign is flipped.
-					float num3 = touch.position.y / (float)Screen.height - 0.5f;
-					int num4 = 0;
-					if (PlayerObject.transform.position.z < num3 * 50f * -1f)
+					float touchOffsetY = touch.position.y / Screen.height - 0.5f;
+					int steps = 0;
+					if (PlayerObject.transform.position.z < touchOffsetY * 50f * -1f)
 					{
 						Vector3 position = PlayerObject.transform.position;
-						float num5 = position.z = position.z + 0.5f;
-						Vector3 vector3 = (PlayerObject.transform.position = position);
-						num4++;
+						position.z += 0.5f;
+						PlayerObject.transform.position = position;
+						steps++;
 						MovingDown = 1;
 					}
-					if (PlayerObject.transform.position.z > num3 * 50f * -1f)
+					if (PlayerObject.transform.position.z > touchOffsetY * 50f * -1f)
 					{
 						Vector3 position2 = PlayerObject.transform.position;
-						float num6 = position2.z = position2.z - 0.5f;
-						Vector3 vector3 = (PlayerObject.transform.position = position2);
-						num4++;
+						position2.z -= 0.5f;
+						PlayerObject.transform.position = position2;
+						steps++;
 						MovingUp = 1;
 					}
 					// A target within 0.5 of the current z steps both ways in one tick, which
@@ -340,33 +336,33 @@ public class MainScript : MonoBehaviour
 					}
 					// The run animation plays only when exactly one step was taken, so a cancelled
 					// double step does not trigger it.
-					if (num4 == 1)
+					if (steps == 1)
 					{
 						PlayerObject.GetComponent<Animation>().CrossFade("Run");
 					}
-					num = 1;
+					moveTouchTaken = 1;
 				}
 				// While moving up, yaw turns 10 degrees per tick until it leaves the band of 100
 				// and below or above 280.
 				if (MovingUp == 1 && (PlayerObject.transform.rotation.eulerAngles.y <= 100f || PlayerObject.transform.rotation.eulerAngles.y > 280f))
 				{
-					float num7 = PlayerObject.transform.rotation.eulerAngles.y - 10f;
+					float upYaw = PlayerObject.transform.rotation.eulerAngles.y - 10f;
 					Quaternion rotation = PlayerObject.transform.rotation;
-					Vector3 vector2 = rotation.eulerAngles;
-					float num8 = vector2.y = num7;
-					Vector3 vector4 = (rotation.eulerAngles = vector2);
-					Quaternion vector5 = (PlayerObject.transform.rotation = rotation);
+					Vector3 eulerAngles = rotation.eulerAngles;
+					eulerAngles.y = upYaw;
+					rotation.eulerAngles = eulerAngles;
+					PlayerObject.transform.rotation = rotation;
 				}
 				if (MovingDown != 1 || (PlayerObject.transform.rotation.eulerAngles.y < 270f && PlayerObject.transform.rotation.eulerAngles.y >= 90f))
 				{
 					continue;
 				}
-				float num9 = PlayerObject.transform.rotation.eulerAngles.y + 10f;
+				float downYaw = PlayerObject.transform.rotation.eulerAngles.y + 10f;
 				Quaternion rotation2 = PlayerObject.transform.rotation;
-				Vector3 vector6 = rotation2.eulerAngles;
-				float num10 = vector6.y = num9;
-				Vector3 vector8 = (rotation2.eulerAngles = vector6);
-				Quaternion vector9 = (PlayerObject.transform.rotation = rotation2);
+				Vector3 eulerAngles2 = rotation2.eulerAngles;
+				eulerAngles2.y = downYaw;
+				rotation2.eulerAngles = eulerAngles2;
+				PlayerObject.transform.rotation = rotation2;
 			}
 		}
 		if (IntroTimer == 0 && OutroTimer == 0)
@@ -383,31 +379,30 @@ public class MainScript : MonoBehaviour
 				{
 					if (PlayerObject.transform.rotation.eulerAngles.y >= 270f)
 					{
-						float num11 = PlayerObject.transform.rotation.eulerAngles.y + 10f;
+						float yaw = PlayerObject.transform.rotation.eulerAngles.y + 10f;
 						Quaternion rotation3 = PlayerObject.transform.rotation;
-						Vector3 vector10 = rotation3.eulerAngles;
-						float num12 = vector10.y = num11;
-						Vector3 vector12 = (rotation3.eulerAngles = vector10);
-						Quaternion vector13 = (PlayerObject.transform.rotation = rotation3);
+						Vector3 eulerAngles3 = rotation3.eulerAngles;
+						eulerAngles3.y = yaw;
+						rotation3.eulerAngles = eulerAngles3;
+						PlayerObject.transform.rotation = rotation3;
 					}
 					if (PlayerObject.transform.rotation.eulerAngles.y <= 100f)
 					{
-						float num13 = PlayerObject.transform.rotation.eulerAngles.y - 10f;
+						float yaw = PlayerObject.transform.rotation.eulerAngles.y - 10f;
 						Quaternion rotation4 = PlayerObject.transform.rotation;
-						Vector3 vector14 = rotation4.eulerAngles;
-						float num14 = vector14.y = num13;
-						Vector3 vector16 = (rotation4.eulerAngles = vector14);
-						Quaternion vector17 = (PlayerObject.transform.rotation = rotation4);
+						Vector3 eulerAngles4 = rotation4.eulerAngles;
+						eulerAngles4.y = yaw;
+						rotation4.eulerAngles = eulerAngles4;
+						PlayerObject.transform.rotation = rotation4;
 					}
 				}
 				if (PlayerObject.transform.rotation.eulerAngles.y >= 350f)
 				{
-					int num15 = 0;
 					Quaternion rotation5 = PlayerObject.transform.rotation;
-					Vector3 vector18 = rotation5.eulerAngles;
-					float num16 = vector18.y = num15;
-					Vector3 vector20 = (rotation5.eulerAngles = vector18);
-					Quaternion vector21 = (PlayerObject.transform.rotation = rotation5);
+					Vector3 eulerAngles5 = rotation5.eulerAngles;
+					eulerAngles5.y = 0f;
+					rotation5.eulerAngles = eulerAngles5;
+					PlayerObject.transform.rotation = rotation5;
 				}
 			}
 			if (AttackPlaying > 0)
@@ -420,31 +415,30 @@ public class MainScript : MonoBehaviour
 			}
 			// `touch` is the last touch from the loop above. With no touches it stays default, and
 			// the TapCount check blocks firing.
-			if (CanShoot <= 1 && GUIScript.MenuDelay < 150 && num2 == 0)
+			if (CanShoot <= 1 && GUIScript.MenuDelay < 150 && fired == 0)
 			{
-				if (TapCount > 0 && touch.position.x > (float)MoveZoneWidth)
+				if (TapCount > 0 && touch.position.x > MoveZoneWidth)
 				{
 					PlayerObject.GetComponent<Animation>().CrossFade("Attack");
 					AttackPlaying = 1;
 					BulletStart = new Vector3(PlayerObject.transform.position.x, 0f, PlayerObject.transform.position.z);
-					float num17 = touch.position.x / (float)Screen.width;
+					float touchX = touch.position.x / Screen.width;
 					// The bullet target is derived from the touch. For example, x at 0.6 of the
 					// width gives -0.6*50 + 10 = -20. The upper half of the screen gets extra z
 					// per unit of offset.
-					BulletXPos = num17 * -50f + 10f;
-					float num18 = touch.position.y / (float)Screen.height - 0.5f;
-					BulletYPos = num18 * -35f;
-					if (num18 > 0f)
+					BulletXPos = touchX * -50f + 10f;
+					float touchOffsetY = touch.position.y / Screen.height - 0.5f;
+					BulletYPos = touchOffsetY * -35f;
+					if (touchOffsetY > 0f)
 					{
-						BulletYPos += num18 * 10f;
+						BulletYPos += touchOffsetY * 10f;
 					}
 					BulletEnd = new Vector3(BulletXPos, 0f, BulletYPos);
-					GameObject gameObject = null;
-					gameObject = Instantiate(Block, BulletStart, Quaternion.Euler(0f, 0f, 0f)) as GameObject;
+					Instantiate(Block, BulletStart, Quaternion.Euler(0f, 0f, 0f));
 					// The cooldown counts down from 75 in the else branch, and firing is allowed
 					// again once it is 1 or less.
 					CanShoot = ShootDelay;
-					num2 = 1;
+					fired = 1;
 				}
 			}
 			else
@@ -529,19 +523,17 @@ public class MainScript : MonoBehaviour
 		}
 		else if (OutroTimer == 265 && MainMenuScript.SoundIsOn == 1)
 		{
-			int num19 = default(int);
 			// This yields 1 to 3, one per end song. It is skipped when sound is off.
-			num19 = UnityEngine.Random.Range(1, 4);
-			int num20 = num19;
-			if (num20 == 1)
+			int endSong = UnityEngine.Random.Range(1, 4);
+			if (endSong == 1)
 			{
 				CurrentAudio = Instantiate(SongEnd1, new Vector3(0f, 0f, 0f), Quaternion.Euler(0f, 0f, 0f)) as GameObject;
 			}
-			else if (num20 == 2)
+			else if (endSong == 2)
 			{
 				CurrentAudio = Instantiate(SongEnd2, new Vector3(0f, 0f, 0f), Quaternion.Euler(0f, 0f, 0f)) as GameObject;
 			}
-			else if (num20 == 3)
+			else if (endSong == 3)
 			{
 				CurrentAudio = Instantiate(SongEnd3, new Vector3(0f, 0f, 0f), Quaternion.Euler(0f, 0f, 0f)) as GameObject;
 			}
