@@ -41,7 +41,7 @@ public class BlockScript : MonoBehaviour
         // EndObject stays unset.
         if (MainScript.BulletYPos > 0)
         {
-            EndObject = (GameObject)Object.Instantiate(BlankObject, MainScript.BulletEnd * 2.2f + new Vector3(0f, 0f, (float)MainScript.ScreenRatio * 15f - 8f), Quaternion.Euler(0f, 0f, 0f));
+            EndObject = (GameObject)Object.Instantiate(BlankObject, MainScript.BulletEnd * 2.2f + new Vector3(0f, 0f, MainScript.ScreenRatio * 15f - 8f), Quaternion.Euler(0f, 0f, 0f));
         }
         if (MainScript.BulletYPos < 0)
         {
@@ -49,11 +49,11 @@ public class BlockScript : MonoBehaviour
             // ratio 80 gives an offset of 80*15-8 = 1192, while ratio 70 gives 70*38-21 = 2639.
             if (MainScript.ScreenRatio > 76)
             {
-                EndObject = (GameObject)Object.Instantiate(BlankObject, MainScript.BulletEnd * 2.2f - new Vector3(0f, 0f, (float)MainScript.ScreenRatio * 15f - 8f), Quaternion.Euler(0f, 0f, 0f));
+                EndObject = (GameObject)Object.Instantiate(BlankObject, MainScript.BulletEnd * 2.2f - new Vector3(0f, 0f, MainScript.ScreenRatio * 15f - 8f), Quaternion.Euler(0f, 0f, 0f));
             }
             else
             {
-                EndObject = (GameObject)Object.Instantiate(BlankObject, MainScript.BulletEnd * 2.2f - new Vector3(0f, 0f, (float)MainScript.ScreenRatio * 38f - 21f), Quaternion.Euler(0f, 0f, 0f));
+                EndObject = (GameObject)Object.Instantiate(BlankObject, MainScript.BulletEnd * 2.2f - new Vector3(0f, 0f, MainScript.ScreenRatio * 38f - 21f), Quaternion.Euler(0f, 0f, 0f));
             }
         }
         if (MainScript.BulletYPos == 0)

@@ -36,45 +36,45 @@ public class GUIScript : MonoBehaviour
     public int ShootTimerOffset;
     public virtual void Start()
     {
-        int num = 22;
-        int num2 = 32;
-        int num3 = 60;
-        int num4 = 60;
-        int num5 = 80;
+        int healthFontSize = 22;
+        int scoreFontSize = 32;
+        int roundFontSize = 60;
+        int endScoreFontSize = 60;
+        int showRoundFontSize = 80;
         // Font sizes come from screen-height bands: up to 480 uses 1x, below 720 uses 1.4x, up to
         // 1080 uses 1.8x, and above that 2.4x. For example, the score font at 1080 is
         // (int)(32*1.8) = 57.
         if (Screen.height <= 480)
         {
-            HealthStyle.fontSize = num;
-            ScoreStyle.fontSize = num2;
-            RoundStyle.fontSize = num3;
-            EndScoreStyle.fontSize = num4;
-            ShowRoundStyle.fontSize = num5;
+            HealthStyle.fontSize = healthFontSize;
+            ScoreStyle.fontSize = scoreFontSize;
+            RoundStyle.fontSize = roundFontSize;
+            EndScoreStyle.fontSize = endScoreFontSize;
+            ShowRoundStyle.fontSize = showRoundFontSize;
         }
         else if (Screen.height > 480 && Screen.height < 720)
         {
-            HealthStyle.fontSize = (int)(num * 1.4f);
-            ScoreStyle.fontSize = (int)(num2 * 1.4f);
-            RoundStyle.fontSize = (int)(num3 * 1.4f);
-            EndScoreStyle.fontSize = (int)(num4 * 1.4f);
-            ShowRoundStyle.fontSize = (int)(num5 * 1.4f);
+            HealthStyle.fontSize = (int)(healthFontSize * 1.4f);
+            ScoreStyle.fontSize = (int)(scoreFontSize * 1.4f);
+            RoundStyle.fontSize = (int)(roundFontSize * 1.4f);
+            EndScoreStyle.fontSize = (int)(endScoreFontSize * 1.4f);
+            ShowRoundStyle.fontSize = (int)(showRoundFontSize * 1.4f);
         }
         else if (Screen.height >= 720 && Screen.height <= 1080)
         {
-            HealthStyle.fontSize = (int)(num * 1.8f);
-            ScoreStyle.fontSize = (int)(num2 * 1.8f);
-            RoundStyle.fontSize = (int)(num3 * 1.8f);
-            EndScoreStyle.fontSize = (int)(num4 * 1.8f);
-            ShowRoundStyle.fontSize = (int)(num5 * 1.8f);
+            HealthStyle.fontSize = (int)(healthFontSize * 1.8f);
+            ScoreStyle.fontSize = (int)(scoreFontSize * 1.8f);
+            RoundStyle.fontSize = (int)(roundFontSize * 1.8f);
+            EndScoreStyle.fontSize = (int)(endScoreFontSize * 1.8f);
+            ShowRoundStyle.fontSize = (int)(showRoundFontSize * 1.8f);
         }
         else if (Screen.height > 1080)
         {
-            HealthStyle.fontSize = (int)(num * 2.4f);
-            ScoreStyle.fontSize = (int)(num2 * 2.4f);
-            RoundStyle.fontSize = (int)(num3 * 2.4f);
-            EndScoreStyle.fontSize = (int)(num4 * 2.4f);
-            ShowRoundStyle.fontSize = (int)(num5 * 2.4f);
+            HealthStyle.fontSize = (int)(healthFontSize * 2.4f);
+            ScoreStyle.fontSize = (int)(scoreFontSize * 2.4f);
+            RoundStyle.fontSize = (int)(roundFontSize * 2.4f);
+            EndScoreStyle.fontSize = (int)(endScoreFontSize * 2.4f);
+            ShowRoundStyle.fontSize = (int)(showRoundFontSize * 2.4f);
         }
         ShowRoundTimer = 1;
         MenuDelay = 0;
@@ -99,7 +99,7 @@ public class GUIScript : MonoBehaviour
             {
                 // The reload bar width grows as CanShoot counts down. ShootTimerOffset follows the
                 // ShootDelay reductions, so the bar scale keeps to the same full width.
-                GUI.DrawTexture(new Rect(GUIScale * 0.1f, GUIScale * 0.35f, GUIScale / 225f * (float)(MainScript.ShootDelay - MainScript.CanShoot + 1 - ShootTimerOffset), GUIScale / 15f), HealthBar);
+                GUI.DrawTexture(new Rect(GUIScale * 0.1f, GUIScale * 0.35f, GUIScale / 225f * (MainScript.ShootDelay - MainScript.CanShoot + 1 - ShootTimerOffset), GUIScale / 15f), HealthBar);
             }
             else
             {
@@ -107,7 +107,7 @@ public class GUIScript : MonoBehaviour
             }
             GUI.Label(new Rect(GUIScale * 0.25f, GUIScale * 1.5f, 0f, 0f), MainScript.Points + string.Empty, ScoreStyle);
             GUI.Label(new Rect(GUIScale * 0.08f, GUIScale * 1.7f, 0f, 0f), MainScript.Round + string.Empty, RoundStyle);
-            GUI.Label(new Rect((float)Screen.width - GUIScale * 0.4f, GUIScale * 1.7f, 0f, 0f), MainScript.EnemiesLeft + string.Empty, RoundStyle);
+            GUI.Label(new Rect(Screen.width - GUIScale * 0.4f, GUIScale * 1.7f, 0f, 0f), MainScript.EnemiesLeft + string.Empty, RoundStyle);
             // ShowRoundTimer 1 resets the banner above the screen. It then slides down for steps 2
             // to 69, holds until 119, and slides again until 199. From 200 on, it is hidden.
             if (ShowRoundTimer == 1)
@@ -153,8 +153,8 @@ public class GUIScript : MonoBehaviour
             // not a time, the delay depends on the frame rate.
             if (MenuDelay >= 150)
             {
-                GUI.DrawTexture(new Rect((float)(Screen.width / 2) - GUIScale, 0f, GUIScale * 2f, GUIScale * 2f), UpgradeMenu);
-                if (GUI.Button(new Rect((float)(Screen.width / 2) - GUIScale * 0.9f, GUIScale / 12f, GUIScale * 1.8f, GUIScale / 1.8f), string.Empty, BlankButtonStyle))
+                GUI.DrawTexture(new Rect(Screen.width / 2 - GUIScale, 0f, GUIScale * 2f, GUIScale * 2f), UpgradeMenu);
+                if (GUI.Button(new Rect(Screen.width / 2 - GUIScale * 0.9f, GUIScale / 12f, GUIScale * 1.8f, GUIScale / 1.8f), string.Empty, BlankButtonStyle))
                 {
                     // Each of the three buttons starts the next round in the same way. They differ
                     // only in the upgrade: a faster reload, a bigger block, or extra health.
@@ -170,7 +170,7 @@ public class GUIScript : MonoBehaviour
                         ShootTimerOffset -= 2;
                     }
                 }
-                if (GUI.Button(new Rect((float)(Screen.width / 2) - GUIScale * 0.9f, GUIScale * 0.72f, GUIScale * 1.8f, GUIScale / 1.8f), string.Empty, BlankButtonStyle))
+                if (GUI.Button(new Rect(Screen.width / 2 - GUIScale * 0.9f, GUIScale * 0.72f, GUIScale * 1.8f, GUIScale / 1.8f), string.Empty, BlankButtonStyle))
                 {
                     MainScript.Round++;
                     MainScript.RoundOver = 0;
@@ -179,7 +179,7 @@ public class GUIScript : MonoBehaviour
                     ShowRoundTimer = 1;
                     MainScript.SizeMultiplier += 0.25f;
                 }
-                if (GUI.Button(new Rect((float)(Screen.width / 2) - GUIScale * 0.9f, GUIScale * 1.37f, GUIScale * 1.8f, GUIScale / 1.8f), string.Empty, BlankButtonStyle))
+                if (GUI.Button(new Rect(Screen.width / 2 - GUIScale * 0.9f, GUIScale * 1.37f, GUIScale * 1.8f, GUIScale / 1.8f), string.Empty, BlankButtonStyle))
                 {
                     MainScript.Round++;
                     MainScript.RoundOver = 0;
@@ -203,33 +203,33 @@ public class GUIScript : MonoBehaviour
             {
                 GUI.color = new Color(1f, 1f, 1f, FadeAmount);
                 FadeAmount += 0.015f;
-                GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), WhiteFade);
+                GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), WhiteFade);
             }
             else
             {
-                GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), EndScreen);
+                GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), EndScreen);
                 // The rooster is drawn mirrored, using a negative width, on a 50-call cycle.
                 if (FlipRooster < 50)
                 {
-                    GUI.DrawTexture(new Rect((float)Screen.width - GUIScale * 1.3f, GUIScale * 1.3f / 8f, GUIScale * 1.3f, GUIScale * 1.3f), Rooster);
+                    GUI.DrawTexture(new Rect(Screen.width - GUIScale * 1.3f, GUIScale * 1.3f / 8f, GUIScale * 1.3f, GUIScale * 1.3f), Rooster);
                 }
                 else if (FlipRooster < 100)
                 {
-                    GUI.DrawTexture(new Rect((float)Screen.width, GUIScale * 1.3f / 8f, GUIScale * 1.3f * -1f, GUIScale * 1.3f), Rooster);
+                    GUI.DrawTexture(new Rect(Screen.width, GUIScale * 1.3f / 8f, GUIScale * 1.3f * -1f, GUIScale * 1.3f), Rooster);
                 }
                 else
                 {
-                    GUI.DrawTexture(new Rect((float)Screen.width - GUIScale * 1.3f, GUIScale * 1.3f / 8f, GUIScale * 1.3f, GUIScale * 1.3f), Rooster);
+                    GUI.DrawTexture(new Rect(Screen.width - GUIScale * 1.3f, GUIScale * 1.3f / 8f, GUIScale * 1.3f, GUIScale * 1.3f), Rooster);
                     FlipRooster = 0;
                 }
                 FlipRooster++;
                 if (MainScript.GotHighScore == 1)
                 {
-                    GUI.DrawTexture(new Rect((float)Screen.width / 2.5f, (float)Screen.height / 2.5f, (float)(Screen.width / 3), GUIScale * 0.4f), HighScore);
+                    GUI.DrawTexture(new Rect(Screen.width / 2.5f, Screen.height / 2.5f, Screen.width / 3, GUIScale * 0.4f), HighScore);
                 }
-                GUI.Label(new Rect((float)Screen.width / 4.6f, (float)(Screen.height / 4), 0f, 0f), MainScript.Points + string.Empty, EndScoreStyle);
-                GUI.Label(new Rect((float)Screen.width / 4.6f, (float)Screen.height / 1.65f, 0f, 0f), MainScript.Round + string.Empty, EndScoreStyle);
-                if (GUI.Button(new Rect((float)Screen.width / 4.05f, (float)Screen.height * 0.75f, (float)Screen.width / 1.9f, (float)(Screen.height / 5)), string.Empty, BlankButtonStyle))
+                GUI.Label(new Rect(Screen.width / 4.6f, Screen.height / 4, 0f, 0f), MainScript.Points + string.Empty, EndScoreStyle);
+                GUI.Label(new Rect(Screen.width / 4.6f, Screen.height / 1.65f, 0f, 0f), MainScript.Round + string.Empty, EndScoreStyle);
+                if (GUI.Button(new Rect(Screen.width / 4.05f, Screen.height * 0.75f, Screen.width / 1.9f, Screen.height / 5), string.Empty, BlankButtonStyle))
                 {
                     Application.LoadLevel("Main Menu");
                 }
@@ -243,16 +243,16 @@ public class GUIScript : MonoBehaviour
         // blast. ExplosionStatus makes sure it fires only once.
         if (ExplosionStatus == 0 && (MainScript.OutroTimer == 70 || MainScript.OutroTimer == 71 || MainScript.OutroTimer == 72))
         {
-            float num = 400f;
-            float num2 = 600f;
-            Vector3 vector = new Vector3(15f, 3f, 0f);
-            Collider[] array = Physics.OverlapSphere(vector, num);
+            float radius = 400f;
+            float force = 600f;
+            Vector3 center = new Vector3(15f, 3f, 0f);
+            Collider[] array = Physics.OverlapSphere(center, radius);
             for (int i = 0; i < array.Length; i++)
             {
                 Collider collider = array[i];
                 if (collider && collider.GetComponent<Rigidbody>())
                 {
-                    collider.GetComponent<Rigidbody>().AddExplosionForce(num2, vector, num, 3f);
+                    collider.GetComponent<Rigidbody>().AddExplosionForce(force, center, radius, 3f);
                 }
             }
             ExplosionStatus = 1;
@@ -265,7 +265,6 @@ public class GUIScript : MonoBehaviour
     /// </summary>
     public virtual int GetEnemiesToSpawn()
     {
-        int num = (int)(UnityEngine.Random.Range(5, 7) + (float)MainScript.Round * 1.2f);
-        return num;
+        return (int)(UnityEngine.Random.Range(5, 7) + MainScript.Round * 1.2f);
     }
 }

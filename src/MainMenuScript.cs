@@ -21,17 +21,17 @@ public class MainMenuScript : MonoBehaviour
 	[NonSerialized]
 	public static int HighRound;
 
-	public UnityEngine.Camera SecondCam;
+	public Camera SecondCam;
 
-	public UnityEngine.Texture MainBacker;
+	public Texture MainBacker;
 
-	public UnityEngine.Texture SoundOn;
+	public Texture SoundOn;
 
-	public UnityEngine.Texture SoundOff;
+	public Texture SoundOff;
 
-	public UnityEngine.Texture Loading;
+	public Texture Loading;
 
-	public UnityEngine.Texture ResetBacker;
+	public Texture ResetBacker;
 
 	public GameObject Rooster;
 
@@ -55,25 +55,24 @@ public class MainMenuScript : MonoBehaviour
 
 	public virtual void Start()
 	{
-		int num = default(int);
-		num = 28;
+		int baseFontSize = 28;
 		// Base font size 28 is scaled in four height bands. For example, 800 px gives 28*1.8 =
 		// 50.4, truncated to 50.
 		if (Screen.height <= 480)
 		{
-			HighScoreStyle.fontSize = num;
+			HighScoreStyle.fontSize = baseFontSize;
 		}
 		else if (Screen.height > 480 && Screen.height < 720)
 		{
-			HighScoreStyle.fontSize = (int)((float)num * 1.4f);
+			HighScoreStyle.fontSize = (int)(baseFontSize * 1.4f);
 		}
 		else if (Screen.height >= 720 && Screen.height <= 1080)
 		{
-			HighScoreStyle.fontSize = (int)((float)num * 1.8f);
+			HighScoreStyle.fontSize = (int)(baseFontSize * 1.8f);
 		}
 		else if (Screen.height > 1080)
 		{
-			HighScoreStyle.fontSize = (int)((float)num * 2.7f);
+			HighScoreStyle.fontSize = (int)(baseFontSize * 2.7f);
 		}
 		DecidingReset = 0;
 		// A missing key counts as a first run, so sound defaults to on and the default is saved.
@@ -119,23 +118,21 @@ public class MainMenuScript : MonoBehaviour
 		{
 			PlayerPrefs.SetInt("ShowAd", 0);
 		}
-		// Integer division comes before the float cast, so an odd height loses half a pixel. For
-		// example, 481 gives 240.
-		GUIScale = (float)(Screen.height / 2);
+		// Integer division comes before the conversion to float, so an odd height loses half a
+		// pixel. For example, 481 gives 240.
+		GUIScale = Screen.height / 2;
 		IsLoading = 0;
 	}
 
 	public virtual void PlayIntroSong()
 	{
-		int num = default(int);
 		// The int overload of Random.Range excludes its upper bound, so this yields 1 or 2 only.
-		num = UnityEngine.Random.Range(1, 3);
-		int num2 = num;
-		if (num2 == 1)
+		int song = UnityEngine.Random.Range(1, 3);
+		if (song == 1)
 		{
 			CurrentAudio = Instantiate(IntroSong1, new Vector3(0f, 0f, 0f), Quaternion.Euler(0f, 0f, 0f)) as GameObject;
 		}
-		else if (num2 == 2)
+		else if (song == 2)
 		{
 			CurrentAudio = Instantiate(IntroSong2, new Vector3(0f, 0f, 0f), Quaternion.Euler(0f, 0f, 0f)) as GameObject;
 		}
@@ -146,10 +143,10 @@ public class MainMenuScript : MonoBehaviour
 		Rooster.GetComponent<Animation>().Play("Menu");
 		// Adds one degree to the block's z rotation each rendered frame, so its spin speed follows
 		// the frame rate.
-		float num = Block.transform.eulerAngles.z + 1f;
+		float spin = Block.transform.eulerAngles.z + 1f;
 		Vector3 eulerAngles = Block.transform.eulerAngles;
-		float num3 = (eulerAngles.z = num);
-		Vector3 vector3 = (Block.transform.eulerAngles = eulerAngles);
+		eulerAngles.z = spin;
+		Block.transform.eulerAngles = eulerAngles;
 	}
 
 	public virtual void OnGUI()
@@ -158,18 +155,18 @@ public class MainMenuScript : MonoBehaviour
 		// when DecidingReset is 1.
 		if (DecidingReset == 0)
 		{
-			GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), MainBacker);
+			GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), MainBacker);
 			if (SoundIsOn == 1)
 			{
-				GUI.DrawTexture(new Rect(0f, (float)(Screen.height - Screen.height / 4), (float)(Screen.width / 2), (float)(Screen.height / 4)), SoundOn);
+				GUI.DrawTexture(new Rect(0f, Screen.height - Screen.height / 4, Screen.width / 2, Screen.height / 4), SoundOn);
 			}
 			else
 			{
-				GUI.DrawTexture(new Rect(0f, (float)(Screen.height - Screen.height / 4), (float)(Screen.width / 2), (float)(Screen.height / 4)), SoundOff);
+				GUI.DrawTexture(new Rect(0f, Screen.height - Screen.height / 4, Screen.width / 2, Screen.height / 4), SoundOff);
 			}
 			// This is an invisible button over the sound icon's rect. Toggling persists the new
 			// state and starts or destroys the intro song.
-			if (GUI.Button(new Rect(0f, (float)(Screen.height - Screen.height / 4), (float)(Screen.width / 2), (float)(Screen.height / 4)), string.Empty, BlankButtonStyle))
+			if (GUI.Button(new Rect(0f, Screen.height - Screen.height / 4, Screen.width / 2, Screen.height / 4), string.Empty, BlankButtonStyle))
 			{
 				if (SoundIsOn == 0)
 				{
@@ -186,32 +183,32 @@ public class MainMenuScript : MonoBehaviour
 			}
 			// IsLoading is set before LoadLevel so the loading texture is drawn over the menu
 			// until the scene switch completes.
-			if (GUI.Button(new Rect((float)(Screen.width / 18), (float)Screen.height / 2.95f, (float)Screen.width / 2.2f, (float)(Screen.height / 4)), string.Empty, BlankButtonStyle))
+			if (GUI.Button(new Rect(Screen.width / 18, Screen.height / 2.95f, Screen.width / 2.2f, Screen.height / 4), string.Empty, BlankButtonStyle))
 			{
 				IsLoading = 1;
 				Application.LoadLevel("Main Scene");
 			}
-			GUI.Label(new Rect((float)Screen.width * 0.77f, (float)Screen.height * 0.53f, 0f, 0f), HighScore + " - Round " + HighRound, HighScoreStyle);
+			GUI.Label(new Rect(Screen.width * 0.77f, Screen.height * 0.53f, 0f, 0f), HighScore + " - Round " + HighRound, HighScoreStyle);
 			if (IsLoading == 1)
 			{
-				GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), Loading);
+				GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), Loading);
 			}
 			SecondCam.Render();
 		}
 		// The reset-open button is checked in both states, so it stays clickable while the
 		// confirmation screen is up.
-		if (GUI.Button(new Rect((float)Screen.width * 0.8f, (float)Screen.height * 0.66f, (float)Screen.width * 0.22f, (float)Screen.height * 0.12f), string.Empty, BlankButtonStyle))
+		if (GUI.Button(new Rect(Screen.width * 0.8f, Screen.height * 0.66f, Screen.width * 0.22f, Screen.height * 0.12f), string.Empty, BlankButtonStyle))
 		{
 			DecidingReset = 1;
 		}
 		if (DecidingReset == 1)
 		{
-			GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), ResetBacker);
-			if (GUI.Button(new Rect((float)Screen.width * 0.065f, (float)Screen.height * 0.35f, (float)Screen.width * 0.38f, (float)Screen.height * 0.17f), string.Empty, BlankButtonStyle))
+			GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), ResetBacker);
+			if (GUI.Button(new Rect(Screen.width * 0.065f, Screen.height * 0.35f, Screen.width * 0.38f, Screen.height * 0.17f), string.Empty, BlankButtonStyle))
 			{
 				DecidingReset = 0;
 			}
-			if (GUI.Button(new Rect((float)Screen.width * 0.065f, (float)Screen.height * 0.65f, (float)Screen.width * 0.38f, (float)Screen.height * 0.17f), string.Empty, BlankButtonStyle))
+			if (GUI.Button(new Rect(Screen.width * 0.065f, Screen.height * 0.65f, Screen.width * 0.38f, Screen.height * 0.17f), string.Empty, BlankButtonStyle))
 			{
 				// Deletes every key, including ShowAd. Reloading the menu then runs Start again,
 				// which re-seeds the defaults.
