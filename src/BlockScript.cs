@@ -73,12 +73,12 @@ public class BlockScript : MonoBehaviour
         Size += 0.065f;
         // This adds 5 degrees of yaw per physics step. The rotation is rebuilt from Euler angles
         // so X and Z stay as they are.
-        float num = gameObject.transform.rotation.eulerAngles.y + 5f;
-        Quaternion quaternion = gameObject.transform.rotation;
-        Vector3 vector = quaternion.eulerAngles;
-        vector.y = num;
-        quaternion.eulerAngles = vector;
-        gameObject.transform.rotation = quaternion;
+        float yaw = gameObject.transform.rotation.eulerAngles.y + 5f;
+        Quaternion rotation = gameObject.transform.rotation;
+        Vector3 eulerAngles = rotation.eulerAngles;
+        eulerAngles.y = yaw;
+        rotation.eulerAngles = eulerAngles;
+        gameObject.transform.rotation = rotation;
         gameObject.transform.position = Vector3.Lerp(StartObject.transform.position, EndObject.transform.position, Length);
         // At 0.025 per step, the block reaches the end marker after 40 fixed steps and is then
         // destroyed, so it never overshoots past Lerp value 1.

@@ -27,8 +27,8 @@ public class EnemyScript : MonoBehaviour
         Alive = 1;
         DeathTimer = 0;
         // Range(1, 6) on ints returns 1 to 5, so about one chicken in five is big.
-        int num = UnityEngine.Random.Range(1, 6);
-        if (num == 1)
+        int sizeRoll = UnityEngine.Random.Range(1, 6);
+        if (sizeRoll == 1)
         {
             Big = 1;
         }
@@ -55,19 +55,13 @@ public class EnemyScript : MonoBehaviour
             StopLocation = -6f;
         }
         // The integer Range excludes 20, so the spawn Z is a whole number from -20 to 19.
-        float num2 = UnityEngine.Random.Range(-20, 20);
-        StartLocation = new Vector3((float)-95, (float)0, num2);
+        float spawnZ = UnityEngine.Random.Range(-20, 20);
+        StartLocation = new Vector3(-95f, 0f, spawnZ);
         gameObject.transform.position = StartLocation;
     }
 
     public virtual void FixedUpdate()
     {
-        float num;
-        Vector3 vector;
-        float num2;
-        Vector3 vector2;
-        float num3;
-        Vector3 vector3;
         // Alive works as a small state machine. 1 means walking or pecking, 0 means just hit and
         // not yet scored, and -1 means dying. State 0 lasts exactly one step, so points are scored
         // only once.
@@ -77,10 +71,9 @@ public class EnemyScript : MonoBehaviour
             MainScript.EnemiesAlive = 1;
             if (gameObject.transform.position.x < StopLocation)
             {
-                num = gameObject.transform.position.x + Speed;
-                vector = gameObject.transform.position;
-                vector.x = num;
-                gameObject.transform.position = vector;
+                Vector3 position = gameObject.transform.position;
+                position.x += Speed;
+                gameObject.transform.position = position;
                 gameObject.GetComponent<Animation>().CrossFade("Walk");
             }
             else
@@ -122,14 +115,12 @@ public class EnemyScript : MonoBehaviour
             }
             else
             {
-                num2 = gameObject.transform.position.y - 0.2f;
-                vector2 = gameObject.transform.position;
-                vector2.y = num2;
-                gameObject.transform.position = vector2;
-                num3 = ScoreTextNew.transform.position.y - 0.2f;
-                vector3 = ScoreTextNew.transform.position;
-                vector3.y = num3;
-                ScoreTextNew.transform.position = vector3;
+                Vector3 position = gameObject.transform.position;
+                position.y -= 0.2f;
+                gameObject.transform.position = position;
+                Vector3 textPosition = ScoreTextNew.transform.position;
+                textPosition.y -= 0.2f;
+                ScoreTextNew.transform.position = textPosition;
                 DeathTimer++;
             }
             if (Big == 0)

@@ -86,8 +86,6 @@ public void Start ()
 
 public void FixedUpdate () 
 {
-	bool aBoolean = true;
-	
 	if (PlayerHealth > 0)
 	{
 
@@ -115,7 +113,7 @@ public void FixedUpdate ()
 		    		// GUIScale/8 offset centres the GUIScale/4 knob on the finger.
 		    		JoystickPos[1] = Screen.height - touch.position.y - (GUIScale / 8);
 		    		
-		    	if (CharacterCollidingFloor == aBoolean || CharacterCollidingWall == false)
+		    	if (CharacterCollidingFloor == true || CharacterCollidingWall == false)
 		    	{
 		    		Vector3 catPosition;
 		    		
@@ -195,7 +193,7 @@ public void FixedUpdate ()
 		    	{
 		    		if (touch.position.y < ButtonScale) 
 		    		{
-					    if (CharacterCollidingFloor == aBoolean && JumpTimer == 0)
+					    if (CharacterCollidingFloor == true && JumpTimer == 0)
 					    {
 							//this is the Jump
 				    		cat.GetComponent<Rigidbody>().AddForce(Vector3.up * 300);
@@ -212,7 +210,7 @@ public void FixedUpdate ()
 				    		cat.GetComponent<Rigidbody>().AddForce(cat.transform.forward * 280);
 				    		attackOne = 1;
 				    	}
-				    	else if (CharacterCollidingFloor == aBoolean) 
+				    	else if (CharacterCollidingFloor == true) 
 				    	{
 							//this is a special attack
 				    		cat.GetComponent<Rigidbody>().AddForce(cat.transform.forward * 400);
@@ -281,7 +279,7 @@ public void FixedUpdate ()
 		
 		// The blood burst only shows while an attack is active; otherwise the flag stays set until
 		// the next attack.
-		if (EnemyGotAttacked == aBoolean)
+		if (EnemyGotAttacked == true)
 		{
 			if (attackOne > 0 || attackTwo > 0)
     		{
