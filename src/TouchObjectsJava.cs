@@ -36,7 +36,7 @@ public class TouchObjectsJava : MonoBehaviour
 			if(Input.GetKeyDown(KeyCode.P))
 			{
 				GameObject spawn = GameObject.Find("Teleport");
-				transform.position = spawn.gameObject.transform.position;
+				transform.position = spawn.transform.position;
 			}
 		
 			if(Input.GetKeyDown(KeyCode.E))
@@ -53,7 +53,7 @@ public class TouchObjectsJava : MonoBehaviour
 				
 				if(innerHit == "hintcover1")
 				{
-					Wowee( hit.collider.name );
+					HintActionOne( hit.collider.name );
 				}
 				else if(innerHit == "hintcover2")
 				{
@@ -160,7 +160,7 @@ public class TouchObjectsJava : MonoBehaviour
 		//THIS IS THE INNER ACTION
 	}
 	
-	public void Wowee(string Inner)
+	public void HintActionOne(string Inner)
 	{
 		//THIS IS THE INNER ACTION
 			if (ButtonCount == 1 && ButtonCooler > 0) 

@@ -51,7 +51,7 @@ public class TouchObjectsTouchJava : MonoBehaviour
 				
 				if(innerHit == "hintcover1")
 				{
-					Wowee( hit.collider.name );
+					HintActionOne( hit.collider.name );
 				}
 				else if(innerHit == "hintcover2")
 				{
@@ -183,7 +183,7 @@ public class TouchObjectsTouchJava : MonoBehaviour
 		//THIS IS THE INNER ACTION
 	}
 	
-	public void Wowee(string Inner)
+	public void HintActionOne(string Inner)
 	{
 		//THIS IS THE INNER ACTION
 			if (ButtonCount == 2 && ButtonCooler > 0) 

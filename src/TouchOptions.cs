@@ -97,9 +97,9 @@ public class TouchOptions : MonoBehaviour {
 	/// null and the next line throws.
 	/// </summary>
 	public virtual void BringPlayerToTele(){
-		GameObject player = GameObject.Find("MainTele");
-		gameObject.transform.position = player.gameObject.transform.position;
-		gameObject.transform.rotation = player.gameObject.transform.rotation;
+		GameObject tele = GameObject.Find("MainTele");
+		gameObject.transform.position = tele.transform.position;
+		gameObject.transform.rotation = tele.transform.rotation;
 	}
 	
 	/// <summary>
@@ -118,29 +118,29 @@ public class TouchOptions : MonoBehaviour {
 			// Matching is done on the collider's GameObject name. Renaming a cube, or adding a
 			// child collider with a different name, silently stops that level from being
 			// selectable. An object named like a cube anywhere in the scene also counts.
-			string a = hit.collider.name;
-			if(a == "SensCube1") {
+			string hitName = hit.collider.name;
+			if(hitName == "SensCube1") {
 				SetSensitivity(1);
 			}
-			else if(a == "SensCube2") {
+			else if(hitName == "SensCube2") {
 				SetSensitivity(2);
 			}
-			else if(a == "SensCube3") {
+			else if(hitName == "SensCube3") {
 				SetSensitivity(3);
 			}
-			else if(a == "SensCube4") {
+			else if(hitName == "SensCube4") {
 				SetSensitivity(4);
 			}
-			else if(a == "SensCube5") {
+			else if(hitName == "SensCube5") {
 				SetSensitivity(5);
 			}
-			else if(a == "SensCube6") {
+			else if(hitName == "SensCube6") {
 				SetSensitivity(6);
 			}
-			else if(a == "SensCube7") {
+			else if(hitName == "SensCube7") {
 				SetSensitivity(7);
 			}
-			else if(a == "SensCube8") {
+			else if(hitName == "SensCube8") {
 				SetSensitivity(8);
 			}
 		}

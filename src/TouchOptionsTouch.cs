@@ -98,8 +98,8 @@ public class TouchOptionsTouch : MonoBehaviour {
 		GameObject maintele = GameObject.Find("MainTele");
 		// Moves the object this script is attached to, not the camera or the cubes. Position and
 		// rotation are both copied, so the object faces the way the teleporter faces.
-		transform.position = maintele.gameObject.transform.position;
-  		transform.rotation = maintele.gameObject.transform.rotation;
+		transform.position = maintele.transform.position;
+  		transform.rotation = maintele.transform.rotation;
 	}
 	
 	public virtual void Update (){

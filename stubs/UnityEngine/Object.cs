@@ -65,7 +65,6 @@ namespace UnityEngine
 	{
 		internal readonly List<Component> components = new List<Component>();
 		public Transform transform { get; }
-		public GameObject gameObject => this;
 
 		public GameObject(string name)
 		{
